@@ -48,6 +48,15 @@ public class PlayUIController : MonoBehaviour {
 		{
 		PlayerPrefs.SetInt("LEVEL", 2);
 		}
+		// The mission lists record lvl_name (0 city, 1 zoo), which the missions read.
+		else if(sceneName == "city_levels")
+		{
+		PlayerPrefs.SetInt("lvl_name", 0);
+		}
+		else if(sceneName == "zoo_levels")
+		{
+		PlayerPrefs.SetInt("lvl_name", 1);
+		}
 		SceneManager.LoadScene (sceneName);
 	}
 
