@@ -170,7 +170,7 @@ public static class Scenes
 		var skin = Named<GUISkin>("menu skin");
 		var f = Fonts();
 		// The walls, around every mission's destination.
-		Obj("wall_r", 25, 0, 0);
+		Obj("wall_r", 24.55f, 0, 0);
 		Obj("wall_l", -6, 0, 0);
 		Obj("wall_t", 10, 0, 13);
 		Obj("wall_b", 10, 0, -10);
