@@ -10,9 +10,10 @@ public static class Game
 {
 	static readonly HashSet<(GameObject, GameObject)> contacts = new HashSet<(GameObject, GameObject)>();
 
-	/// <summary>Registers the scene builders and loads the splash scene.</summary>
+	/// <summary>A fresh game: registers the scene builders and loads the splash scene.</summary>
 	public static void Start()
 	{
+		Host.Reset();
 		contacts.Clear();
 		Scenes.Register();
 		Host.Load("splash");

@@ -138,7 +138,6 @@ namespace UnityEngine
 
 		void Attach(Component c) { c.gameObject = this; components.Add(c); }
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeOwn; } }
 		public bool active { get { return activeOwn; } set { SetActive(value); } }
 		public void SetActive(bool value) { activeOwn = value; }
@@ -226,7 +225,6 @@ namespace UnityEngine
 		}
 
 		public Transform GetChild(int index) { return children[index]; }
-		public int childCount { get { return children.Count; } }
 
 		public Quaternion localRotation { get { return localRot; } set { localRot = value.Normalized(); } }
 

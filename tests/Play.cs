@@ -14,7 +14,6 @@ static class Play
 
 	public static void Start()
 	{
-		Host.Reset();
 		Menu_track_script.trackIndx = 1;
 		Menu_track_script.trackArray = new int[500];
 		Menu_track_script.trackArrayLoad = null;
