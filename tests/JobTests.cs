@@ -292,7 +292,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void SoundOffIsSavedAndSilencesTheGame()
+	public void SoundOnAndOffAreSavedAndOffSilencesTheGame()
 	{
 		Play.Intro();
 		Game.Command("city");
@@ -300,6 +300,10 @@ public class JobTests
 		Assert.Equal(1, Play.Pref("sound"));
 		Assert.Equal("sound off", GameObject.Find("sound image").GetComponent<UnityEngine.UI.Image>().sprite.name);
 		Assert.Contains("audio: SoundController stopped", Play.Log);
+		Game.Command("sound");
+		Assert.Equal(0, Play.Pref("sound"));
+		Assert.Equal("audio: background music started on SoundController (loop)", Play.Log.Last());
+		Game.Command("sound");
 		Host.Log.Clear();
 		Game.Command("mission 1");
 		Game.Command("CLOSE");
