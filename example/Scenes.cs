@@ -34,6 +34,9 @@ public static class Scenes
 		return g;
 	}
 
+	/// <summary>A placeholder clip, one second long.</summary>
+	static AudioClip Clip(string name) { return new AudioClip { name = name, length = 1 }; }
+
 	static Font[] Fonts() { return All<Font>("small font", "medium font", "large font"); }
 
 	static void Sound()
@@ -41,12 +44,12 @@ public static class Scenes
 		var g = new GameObject("SoundController");
 		var s = g.AddComponent<SoundController>();
 		s.this_audioSrc = g.AddComponent<AudioSource>();
-		s.backgroundSound = Named<AudioClip>("background music");
-		s.clickSound = Named<AudioClip>("click");
-		s.trainPlaySound = Named<AudioClip>("train music");
-		s.starCollectSound = Named<AudioClip>("star chime");
-		s.gamefailSound = Named<AudioClip>("fail music");
-		s.gameoverSound = Named<AudioClip>("game over music");
+		s.backgroundSound = Clip("background music");
+		s.clickSound = Clip("click");
+		s.trainPlaySound = Clip("train music");
+		s.starCollectSound = Clip("star chime");
+		s.gamefailSound = Clip("fail music");
+		s.gameoverSound = Clip("game over music");
 	}
 
 	static Button UIButton(string name, Action onClick, bool interactable = true)
@@ -84,7 +87,7 @@ public static class Scenes
 	{
 		var m = new GameObject("Options_Menu").AddComponent<Options_Menu>();
 		m.menuText = new[] { "ON", "OFF" };
-		m.hoverSound = Named<AudioClip>("hover");
+		m.hoverSound = Clip("hover");
 		m.menuBox = Image("menu box");
 		m.toyTrain = Image("toy train");
 		m.options = Image("options title");
@@ -101,7 +104,7 @@ public static class Scenes
 		m.menuImages = All<Texture>("previous", "next", "back", "select");
 		m.levelImages = Array.ConvertAll(new[] { "city level", "zoo level", "farm level", "cardboard level" }, Image);
 		m.selectLevel = Image("select level title");
-		m.hoverSound = Named<AudioClip>("hover");
+		m.hoverSound = Clip("hover");
 		m.menuSkin = Named<GUISkin>("menu skin");
 		m.menuSkin2 = Named<GUISkin>("wide menu skin");
 		Sound();
@@ -115,7 +118,7 @@ public static class Scenes
 		m.selectTrain = Image("select train title");
 		m.loading = new GameObject("loading").AddComponent<GUIText>();
 		m.loading.text = "Loading...";
-		m.hoverSound = Named<AudioClip>("hover");
+		m.hoverSound = Clip("hover");
 		m.menuSkin = Named<GUISkin>("menu skin");
 		m.menuSkin2 = Named<GUISkin>("wide menu skin");
 		Sound();
@@ -197,7 +200,7 @@ public static class Scenes
 		trainCam.transform.localRotation = Quaternion.identity;
 		trainCam.AddComponent<Camera>();
 		trainCam.AddComponent<MouseLook>();
-		Obj("Camera_f", 0, 0, 0).AddComponent<AudioSource>().clip = Named<AudioClip>("horn sound");
+		Obj("Camera_f", 0, 0, 0).AddComponent<AudioSource>().clip = Clip("horn sound");
 		foreach (string part in new[] { "Plane_rg", "Plane_lf", "atrain0", "atrain1", "atrain2" }) Obj(part, 0, 0, 0, engine.transform);
 
 		foreach (var p in Stars) Obj("star", p.x, p.y, p.z).tag = "star";
@@ -206,7 +209,7 @@ public static class Scenes
 		var train = engine.AddComponent<trainPath>();
 		train.moveSpeed = 1.2f;
 		train.rotationSpeed = 9f;
-		train.starSound = Named<AudioClip>("star chime");
+		train.starSound = Clip("star chime");
 		train.mainCam = mainCam.GetComponent<Camera>();
 		train.trainCam = trainCam.GetComponent<Camera>();
 		train.destination = destination;

@@ -40,6 +40,7 @@ namespace UnityEngine
 			clicks.Clear();
 			gui.Clear();
 			foreach (var s in scripts) if (s.Live) Call(s, "OnGUI");
+			foreach (var a in Active.SelectMany(g => g.components.OfType<AudioSource>()).ToList()) a.Advance(Time.deltaTime);
 			if (pendingScene != null) LoadPending();
 		}
 
@@ -68,7 +69,7 @@ namespace UnityEngine
 		/// <summary>Takes an object out of the scene, as a prefab asset is.</summary>
 		public static void MakePrefab(GameObject g) { foreach (var o in g.Tree()) objects.Remove(o); }
 
-		/// <summary>The frame's GUI lines, then the enabled images and texts on active objects.</summary>
+		/// <summary>The frame's GUI lines, then the enabled images, texts and cameras on active objects.</summary>
 		public static List<string> ScreenLines()
 		{
 			var lines = new List<string>(gui);
@@ -78,7 +79,10 @@ namespace UnityEngine
 					if (c is GUITexture && ((Behaviour)c).enabled) lines.Add("image: " + g.name);
 					else if (c is GUIText && ((Behaviour)c).enabled) lines.Add("text: " + ((GUIText)c).text);
 					else if (c is UI.Text) lines.Add("text: " + ((UI.Text)c).text);
+					else if (c is UI.Image) lines.Add("image: " + g.name + " (" + (((UI.Image)c).sprite == null ? "" : ((UI.Image)c).sprite.name) + ")");
 					else if (c is UI.Button) lines.Add("button: " + g.name + (((UI.Button)c).interactable ? "" : " (locked)"));
+					else if (c is Camera && ((Behaviour)c).enabled)
+						lines.Add("camera: " + g.name + " at " + g.transform.position + " angles " + g.transform.rotation.eulerAngles + " fov " + ((Camera)c).fieldOfView);
 				}
 			return lines;
 		}
@@ -308,7 +312,11 @@ namespace UnityEngine
 		}
 	}
 
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		/// <summary>Seconds; the host sets it for its placeholder clips.</summary>
+		public float length;
+	}
 
 	public class AudioSource : Behaviour
 	{
@@ -320,10 +328,19 @@ namespace UnityEngine
 		public void Play()
 		{
 			if (isPlaying && clip == playing) return;
-			isPlaying = true; playing = clip;
+			isPlaying = true; playing = clip; playedTime = 0;
 			Host.Write("audio: " + (clip == null ? "no clip" : clip.name) + " started on " + gameObject.name + (loop ? " (loop)" : ""));
 		}
 		AudioClip playing;
+		float playedTime;
+
+		/// <summary>A clip that does not loop stops playing once its length of frame time has passed.</summary>
+		internal void Advance(float seconds)
+		{
+			if (!isPlaying || loop) return;
+			playedTime += seconds;
+			if (playedTime >= (playing == null ? 0 : playing.length)) { isPlaying = false; playing = null; }
+		}
 
 		public void Stop()
 		{

@@ -78,7 +78,7 @@ namespace UnityEngine
 		{
 			double d = radians * 180.0 / Math.PI % 360.0;
 			if (d < 0) d += 360.0;
-			return d >= 359.9995 ? 0f : (float)d;
+			return d >= 359.9995 || d == 0 ? 0f : (float)d;
 		}
 
 		public static Quaternion LookRotation(Vector3 forward)
