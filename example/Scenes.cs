@@ -160,12 +160,6 @@ public static class Scenes
 		return g;
 	}
 
-	/// <summary>Stars, at y 0.54, beside the routes that the missions' tracks can take.</summary>
-	public static readonly Vector3[] Stars = {
-		new Vector3(2.5f, 0.54f, 1.4f), new Vector3(4.9f, 0.54f, 3.5f), new Vector3(7f, 0.54f, 6.4f),
-		new Vector3(8.8f, 0.54f, -2.6f), new Vector3(11.5f, 0.54f, 1.5f), new Vector3(13f, 0.54f, 5f),
-	};
-
 	static void Play()
 	{
 		Sound();
@@ -203,7 +197,9 @@ public static class Scenes
 		Obj("Camera_f", 0, 0, 0).AddComponent<AudioSource>().clip = Clip("horn sound");
 		foreach (string part in new[] { "Plane_rg", "Plane_lf", "atrain0", "atrain1", "atrain2" }) Obj(part, 0, 0, 0, engine.transform);
 
-		foreach (var p in Stars) Obj("star", p.x, p.y, p.z).tag = "star";
+		// Stars, at y 0.54, every 2 units over the area inside the walls.
+		for (int x = -5; x < 24; x += 2)
+			for (int z = -9; z < 12; z += 2) Obj("star", x, 0.54f, z).tag = "star";
 		Obj("obstacle", 3.6f, 0, -1.2f).AddComponent<Track_outofroad>();
 
 		var train = engine.AddComponent<trainPath>();

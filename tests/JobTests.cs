@@ -226,7 +226,7 @@ public class JobTests
 		Run(600);
 		Assert.All(nearest, d => Assert.True(d < 0.2f, "passed a point at " + d));
 		Assert.Contains(GameObject.FindGameObjectsWithTag("star"), s => s.transform.position.y == -2.2f);
-		Assert.Equal(3, Play.Pref("star_point"));
+		Assert.Equal(7, Play.Pref("star_point"));
 	}
 
 	[Theory]
@@ -247,8 +247,8 @@ public class JobTests
 	}
 
 	[Theory]
-	[InlineData("city", Play.School, 3)]
-	[InlineData("zoo", Play.School + "r", 13)]
+	[InlineData("city", Play.School, 7)]
+	[InlineData("zoo", Play.School + "r", 19)]
 	public void PlayNextAddsTheStarsUnlocksTheNextMissionAndSendsEvents(string level, string track, int total)
 	{
 		Play.Mission(level, 1);
@@ -288,7 +288,7 @@ public class JobTests
 		Game.Command("play");
 		Play.RunUntilResult();
 		Assert.True(Play.Shows("window: Mission [1] Failed"));
-		Assert.Equal(1, Play.Pref("star_point"));
+		Assert.Equal(5, Play.Pref("star_point"));
 	}
 
 	[Fact]

@@ -9,7 +9,7 @@ using Xunit;
 /// <summary>Plays the game as the example does, from a fresh start.</summary>
 static class Play
 {
-	/// <summary>The track from the start to city mission 1's destination, past three stars.</summary>
+	/// <summary>The track from the start to city mission 1's destination, past seven stars.</summary>
 	public const string School = "ccrrcs";
 
 	public static void Start()
@@ -49,10 +49,11 @@ static class Play
 		for (int i = 0; i < 2000 && !Screen.Contains("] Complete") && !Screen.Contains("] Failed"); i++) Game.Step();
 	}
 
-	/// <summary>Keeps only the first n stars of the scene.</summary>
+	/// <summary>Keeps only the n stars nearest the engine; the nearest is passed by every track.</summary>
 	public static void KeepStars(int n)
 	{
-		foreach (var star in GameObject.FindGameObjectsWithTag("star").Skip(n)) star.SetActive(false);
+		var engine = Find("engine").position;
+		foreach (var star in GameObject.FindGameObjectsWithTag("star").OrderBy(s => Vector3.Distance(s.transform.position, engine)).Skip(n)) star.SetActive(false);
 	}
 
 	public static bool Shows(string line) { return Host.ScreenLines().Contains(line); }
