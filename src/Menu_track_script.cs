@@ -414,7 +414,6 @@ public class Menu_track_script : MonoBehaviour {
 			else{doWindow0=false;}
 		}
 		if(doWindow0){
-			// This shares window id 0 with the mission window; both can be open at once.
 			GUI.Window (0, new Rect (0, 0, 0.22f*scx, 0.54f*scy), DoWindow0, "");
 		}
 		// The undo button shows only when at least two pieces are past the start, and only while
@@ -444,7 +443,7 @@ public class Menu_track_script : MonoBehaviour {
 			else{missionWindow=false;}
 		}
 		if(missionWindow){
-			GUI.Window (0, new Rect (0.05f*scx, 0.18f*scy, 0.9f*scx, 0.7f*scy), MissionWindow, "Mission ["+cityMissionNo+"] Objectives");
+			GUI.Window (1, new Rect (0.05f*scx, 0.18f*scy, 0.9f*scx, 0.7f*scy), MissionWindow, "Mission ["+cityMissionNo+"] Objectives");
 		}
 		if (GUI.Button (new Rect (0.85f*scx, 0f, 0.15f*scx, 0.13f*scy), menuImage[2])) {
 			//*********Exit Button ############################

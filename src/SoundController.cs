@@ -16,16 +16,11 @@ public class SoundController : MonoBehaviour {
 	
 	public int sound;
 
-	/// <summary>
-	/// Assigning instance in the constructor makes it available before any Awake order is settled.
-	/// </summary>
-	public SoundController()
-	{
-		instance = this;
-	}
-	
 	void Awake()
 	{		
+		// Set in Awake, on the live object of the loaded scene; no other script reads it before
+		// its own Update or OnGUI.
+		instance = this;
 		// Defaults to 0, so sound is on at first launch.
 		sound = PlayerPrefs.GetInt ("sound", 0);	
 		

@@ -14,7 +14,7 @@ public class Track_outofroad : MonoBehaviour
 		}
 	}
 	void Update(){
-		// Cycle of 11 frames: five small steps left, then six right, giving a constant jitter that
+		// Cycle of 8 frames: four small steps left, then four right, giving a jitter in place that
 		// keeps collision contacts being checked.
 		mf++;
 		if (mf < 5) {
@@ -23,7 +23,7 @@ public class Track_outofroad : MonoBehaviour
 		if (mf >= 5) {
 			transform.position += new Vector3(0.0001f, 0f, 0f);
 		}
-		if (mf > 10) {
+		if (mf > 7) {
 			mf = 0;
 		}
 	}

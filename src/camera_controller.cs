@@ -53,7 +53,7 @@ public class camera_controller : MonoBehaviour
         {
             // record live pitch distance and use it's value to
             // zoom the camera
-            if (Input.GetTouch(0).phase == TouchPhase.Moved &&
+            if (Input.GetTouch(0).phase == TouchPhase.Moved ||
                 Input.GetTouch(1).phase == TouchPhase.Moved)
             {
                 //calculate live distance between fingers...

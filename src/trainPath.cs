@@ -300,8 +300,9 @@ public class trainPath : MonoBehaviour
             if(pathIndx>=pathLength)
             {
                 // Closed loop: restart from the first point so the train keeps circling. An open
-                // track instead ends here and switches back to the background music.
-                if (cycle < 2)
+                // track, or a loop that reached the destination (1 or 2), instead ends here and
+                // switches back to the background music.
+                if (cycle < 2 && missionComplete != 1 && missionComplete != 2)
                 {
                     pathIndx = 0;
                 }

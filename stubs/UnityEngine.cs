@@ -36,9 +36,11 @@ namespace UnityEngine
 			foreach (var s in scripts) if (s.Live) Call(s, "Update");
 			// As in Unity, a click is an input event pass of OnGUI, and the repaint pass that
 			// follows draws the screen.
+			GUI.windows.Clear();
 			if (clicks.Count > 0) foreach (var s in scripts) if (s.Live) Call(s, "OnGUI");
 			clicks.Clear();
 			gui.Clear();
+			GUI.windows.Clear();
 			foreach (var s in scripts) if (s.Live) Call(s, "OnGUI");
 			foreach (var a in Active.SelectMany(g => g.components.OfType<AudioSource>()).ToList()) a.Advance(Time.deltaTime);
 			if (pendingScene != null) LoadPending();

@@ -24,10 +24,22 @@ namespace UnityEngine
 		public static void Label(Rect position, string text) { Draw("label", text); }
 		public static void Box(Rect position, string text) { Draw("box", text); }
 
+		// Window ids are unique, as in Unity: a window drawn under an id already drawn in the same
+		// OnGUI pass takes the place of the earlier one, whose lines leave the screen.
+		internal static readonly Dictionary<int, int[]> windows = new Dictionary<int, int[]>();
+
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
 		{
+			int[] earlier;
+			if (windows.TryGetValue(id, out earlier))
+			{
+				Host.gui.RemoveRange(earlier[0], earlier[1]);
+				foreach (var lines in windows.Values) if (lines[0] > earlier[0]) lines[0] -= earlier[1];
+			}
+			int start = Host.gui.Count;
 			Draw("window", text);
 			func(id);
+			windows[id] = new[] { start, Host.gui.Count - start };
 			return clientRect;
 		}
 	}

@@ -382,13 +382,15 @@ public class JobTests
 	[Theory]
 	[InlineData("city", "the Workshop", "PlayLevel {LevelName: city}", "CityMissionNo {Mission: 4}")]
 	[InlineData("zoo", "see Fox", "PlayLevel {LevelName: zoo}", "ZooMissionNo {Mission: 4}")]
-	public void MissionStartShowsItsObjectivesAndExitSendsTheEvents(string level, string target, string play, string mission)
+	public void MissionStartShowsItsObjectivesBesideTheToolbarAndExitSendsTheEvents(string level, string target, string play, string mission)
 	{
 		Play.Intro();
 		PlayerPrefs.SetInt(level + "_miss", 4);
 		Game.Command(level);
 		Game.Command("mission 4");
+		Game.Command("track");
 		Assert.True(Play.Shows("box: - Go to " + target + ". / - Collect minimum [4] Stars."));
+		Assert.True(Play.Shows("button: straight"));
 		Assert.Contains("Analytics: " + play, Play.Log);
 		Assert.Contains("Analytics: " + mission, Play.Log);
 		Game.Command("exit");

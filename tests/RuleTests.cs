@@ -6,15 +6,16 @@ using Xunit;
 public class RuleTests
 {
 	[Theory]
-	[InlineData("cccccccc", true)]
-	[InlineData("sss", false)]
-	public void OnlyAClosedLoopKeepsTheTrainRunningAfterTheResult(string track, bool keepsRunning)
+	[InlineData("cccccccc", "Failed", true)]
+	[InlineData("sss", "Failed", false)]
+	[InlineData("scrccccccrr", "Complete", false)]
+	public void OnlyAClosedLoopThatMissesTheDestinationKeepsTheTrainRunning(string track, string result, bool keepsRunning)
 	{
 		Play.Mission("city", 1);
 		Play.Lay(track);
 		Game.Command("play");
 		Play.RunUntilResult();
-		Assert.True(Play.Shows("window: Mission [1] Failed"));
+		Assert.True(Play.Shows("window: Mission [1] " + result));
 		var engine = Play.Find("engine");
 		Vector3 atResult = engine.position;
 		Game.Run(30);
