@@ -56,10 +56,10 @@ public class Menu_track_script : MonoBehaviour {
 	private bool doWindow0 = false;
 	private bool missionWindow;
 	/// <summary>
-	/// Holds the zoo mission number as well when lvl_name is 1. It indexes msn_trgt, so it must
+	/// The city or the zoo mission number, by lvl_name. It indexes msn_trgt, so it must
 	/// stay in 1..10.
 	/// </summary>
-	private int cityMissionNo;
+	private int missionNo;
 	private int lvl_name;
 	private string[] msn_trgt;
 	/// <summary>
@@ -71,15 +71,15 @@ public class Menu_track_script : MonoBehaviour {
 	void Awake(){
 		soundFlag=PlayerPrefs.GetInt("sound");
 		gameMode=PlayerPrefs.GetInt("game_mode");	//game mode 0: new game, 1:load game
-		// Any value other than 0 or 1 leaves msn_trgt null and cityMissionNo 0, so the mission
+		// Any value other than 0 or 1 leaves msn_trgt null and missionNo 0, so the mission
 		// window then shows no objective text.
 		lvl_name =PlayerPrefs.GetInt("lvl_name",0); //level name 0: city level, 1: zoo level
 		if (lvl_name==0) {
-			cityMissionNo=PlayerPrefs.GetInt("city_miss_no");
+			missionNo=PlayerPrefs.GetInt("city_miss_no");
 			msn_trgt=city_trgt;
 				}
 				else if(lvl_name==1){
-			cityMissionNo=PlayerPrefs.GetInt("zoo_miss_no");
+			missionNo=PlayerPrefs.GetInt("zoo_miss_no");
 			msn_trgt=zoo_trgt;
 				}
 		// The objectives window opens by itself when the scene starts.
@@ -443,7 +443,7 @@ public class Menu_track_script : MonoBehaviour {
 			else{missionWindow=false;}
 		}
 		if(missionWindow){
-			GUI.Window (1, new Rect (0.05f*scx, 0.18f*scy, 0.9f*scx, 0.7f*scy), MissionWindow, "Mission ["+cityMissionNo+"] Objectives");
+			GUI.Window (1, new Rect (0.05f*scx, 0.18f*scy, 0.9f*scx, 0.7f*scy), MissionWindow, "Mission ["+missionNo+"] Objectives");
 		}
 		if (GUI.Button (new Rect (0.85f*scx, 0f, 0.15f*scx, 0.13f*scy), menuImage[2])) {
 			//*********Exit Button ############################
@@ -504,16 +504,16 @@ public class Menu_track_script : MonoBehaviour {
 	void MissionWindow(int windowID){
 		
 		// Only mission numbers 1..10 show text; any other value leaves the box empty.
-		if(cityMissionNo==1){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [1] Star.");}
-		else if(cityMissionNo==2){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [2] Stars.");}
-		else if(cityMissionNo==3){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [3] Stars.");}
-		else if(cityMissionNo==4){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [4] Stars.");}
-		else if(cityMissionNo==5){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [5] Stars.");}
-		else if(cityMissionNo==6){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [6] Stars.");}
-		else if(cityMissionNo==7){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [7] Stars.");}
-		else if(cityMissionNo==8){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [8] Stars.");}
-		else if(cityMissionNo==9){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [9] Stars.");}
-		else if(cityMissionNo==10){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[cityMissionNo]+".\n- Collect minimum [10] Stars.");}
+		if(missionNo==1){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [1] Star.");}
+		else if(missionNo==2){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [2] Stars.");}
+		else if(missionNo==3){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [3] Stars.");}
+		else if(missionNo==4){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [4] Stars.");}
+		else if(missionNo==5){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [5] Stars.");}
+		else if(missionNo==6){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [6] Stars.");}
+		else if(missionNo==7){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [7] Stars.");}
+		else if(missionNo==8){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [8] Stars.");}
+		else if(missionNo==9){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [9] Stars.");}
+		else if(missionNo==10){ GUI.Box (new Rect (0.05f*scx, 0.15f*scy, 0.8f*scx, 0.5f*scy),"- Go to "+msn_trgt[missionNo]+".\n- Collect minimum [10] Stars.");}
 		if(GUI.Button(new Rect (0.33f*scx, 0.55f*scy, 0.25f*scx, 0.12f*scy), "CLOSE")){
 			SoundController.instance.ButtonClickSound();	// close button Audio/sound
 			missionWindow=false;

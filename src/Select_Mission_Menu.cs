@@ -15,8 +15,8 @@ public class Select_Mission_Menu : MonoBehaviour
 
     private int soundFlag;
 
-    private int cityMissionUnlocked;
-    private int cityMissionFlag;
+    private int missionUnlocked;
+    private int unlockedMissionCount;
 
     private int lvl_name;   //city:0 zoo:1
 
@@ -28,23 +28,23 @@ public class Select_Mission_Menu : MonoBehaviour
 
         if(lvl_name == 0)
         {
-            cityMissionUnlocked = PlayerPrefs.GetInt("city_miss", 0);
+            missionUnlocked = PlayerPrefs.GetInt("city_miss", 0);
             // A first visit unlocks mission one by storing 1, so at least one button is always
             // interactable for city or zoo.
-            if (cityMissionUnlocked == 0)
+            if (missionUnlocked == 0)
             {
                 PlayerPrefs.SetInt("city_miss", 1);
             }
-            cityMissionFlag = PlayerPrefs.GetInt("city_miss");
+            unlockedMissionCount = PlayerPrefs.GetInt("city_miss");
         }
         else if(lvl_name == 1)
         {
-            cityMissionUnlocked = PlayerPrefs.GetInt("zoo_miss", 0);
-            if (cityMissionUnlocked == 0)
+            missionUnlocked = PlayerPrefs.GetInt("zoo_miss", 0);
+            if (missionUnlocked == 0)
             {
                 PlayerPrefs.SetInt("zoo_miss", 1);
             }
-            cityMissionFlag = PlayerPrefs.GetInt("zoo_miss");
+            unlockedMissionCount = PlayerPrefs.GetInt("zoo_miss");
         }
 
         // soundFlag indexes soundSprites, so the array needs entries for 0 and 1.
@@ -75,8 +75,8 @@ public class Select_Mission_Menu : MonoBehaviour
 
     public void UnlockMissions()
     {
-        // cityMissionFlag is the count of unlocked missions; e.g. 3 enables buttons 0 to 2.
-        for (int a = 0; a < cityMissionFlag; a++)
+        // A count of 3, for example, enables buttons 0 to 2.
+        for (int a = 0; a < unlockedMissionCount; a++)
         {
             // Caps unlocking at ten buttons even if the stored count is higher.
             if (a < 10)
@@ -87,18 +87,18 @@ public class Select_Mission_Menu : MonoBehaviour
 
     }
 
-	public void PlayCityMission(int cmn)
+	public void PlayCityMission(int missionNo)
 	{
 		SoundController.instance.ButtonClickSound ();
         if (lvl_name == 0)
         {
             // The mission number is saved before loading so the level scene can read it.
-            PlayerPrefs.SetInt("city_miss_no", cmn);
+            PlayerPrefs.SetInt("city_miss_no", missionNo);
             SceneManager.LoadScene("city");
         }
         else if (lvl_name == 1)
         {
-            PlayerPrefs.SetInt("zoo_miss_no", cmn);
+            PlayerPrefs.SetInt("zoo_miss_no", missionNo);
             SceneManager.LoadScene("zoo");
         }
     }

@@ -11,7 +11,7 @@ public class trainPath : MonoBehaviour
 	int pathIndx = 0, pathIndx1 = 0, pathIndx2 = 0, pathLength = 0, playflag = 0, trainRunning = 0, scx = 0, scy = 0, soundFlag = 0, shareFlag = 0, ti = 0, starPoint = 0;
 	float dstns = 0, dstns1 = 0, dstns2 = 0, cycle = 0;
 	int camerapoint = 0;
-	int cityMissionNo = 0, cityMissionUnlocked = 0;
+	int missionNo = 0, missionUnlocked = 0;
 	
 	int missionComplete = 0;
 	WWW w;
@@ -51,19 +51,19 @@ public class trainPath : MonoBehaviour
         // the result texts would throw.
         if(lvl_name==0)
         {
-            cityMissionNo = PlayerPrefs.GetInt("city_miss_no");
-            cityMissionUnlocked = PlayerPrefs.GetInt("city_miss");
+            missionNo = PlayerPrefs.GetInt("city_miss_no");
+            missionUnlocked = PlayerPrefs.GetInt("city_miss");
             msn_trgt = city_trgt;
             UnityAnalytics.PlayCityEvent();
-            UnityAnalytics.CityMissionNo(cityMissionNo.ToString());
+            UnityAnalytics.CityMissionNo(missionNo.ToString());
         }
         else if(lvl_name==1)
         {
-            cityMissionNo = PlayerPrefs.GetInt("zoo_miss_no");
-            cityMissionUnlocked = PlayerPrefs.GetInt("zoo_miss");
+            missionNo = PlayerPrefs.GetInt("zoo_miss_no");
+            missionUnlocked = PlayerPrefs.GetInt("zoo_miss");
             msn_trgt = zoo_trgt;
             UnityAnalytics.PlayZooEvent();
-            UnityAnalytics.ZooMissionNo(cityMissionNo.ToString());
+            UnityAnalytics.ZooMissionNo(missionNo.ToString());
         }
         trainCam.gameObject.SetActive(false);
 	}
@@ -102,67 +102,67 @@ public class trainPath : MonoBehaviour
         // leaves it where the scene put it.
         if(lvl_name==0)
         {
-            if(cityMissionNo==1)
+            if(missionNo==1)
                 destination.transform.position = new Vector3(8.2f, 0.8f, 6.5f);
 
-            else if(cityMissionNo==2)
+            else if(missionNo==2)
                 destination.transform.position = new Vector3(15.1f, 0.8f, 6.5f);
 
-            else if(cityMissionNo==3)
+            else if(missionNo==3)
                 destination.transform.position = new Vector3(22.5f, 0.8f, 6.5f);
 
-            else if(cityMissionNo==4)
+            else if(missionNo==4)
                 destination.transform.position = new Vector3(15.1f, 0.8f, -0.3f);
 
-            else if(cityMissionNo==5)
+            else if(missionNo==5)
                 destination.transform.position = new Vector3(22.8f, 0.8f, -0.3f);
 
-            else if(cityMissionNo==6)
+            else if(missionNo==6)
                 destination.transform.position = new Vector3(11.4f, 0.8f, -3.9f);
 
-            else if(cityMissionNo==7)
+            else if(missionNo==7)
                 destination.transform.position = new Vector3(9f, 0.8f, 0.35f);
 
-            else if(cityMissionNo==8)
+            else if(missionNo==8)
                 destination.transform.position = new Vector3(21f, 0.8f, -0.8f);
 
-            else if(cityMissionNo==9)
+            else if(missionNo==9)
                 destination.transform.position = new Vector3(0.05f, 0.8f, 7f);
 
-            else if(cityMissionNo==10)
+            else if(missionNo==10)
                 destination.transform.position = new Vector3(8f, 0.8f, -7f);
         }
         
         else if(lvl_name==1)
         {
-            if(cityMissionNo==1)
+            if(missionNo==1)
                 destination.transform.position = new Vector3(9.5f, 0.8f, 7.5f);
 
-            else if(cityMissionNo==2)
+            else if(missionNo==2)
                 destination.transform.position = new Vector3(5f, 0.8f, 11f);
 
-            else if(cityMissionNo==3)
+            else if(missionNo==3)
                 destination.transform.position = new Vector3(15f, 0.8f, 7.5f);
 
-            else if(cityMissionNo==4)
+            else if(missionNo==4)
                 destination.transform.position = new Vector3(15f, 0.8f, 0f);
 
-            else if(cityMissionNo==5)
+            else if(missionNo==5)
                 destination.transform.position = new Vector3(16f, 0.8f, -7f);
 
-            else if(cityMissionNo==6)
+            else if(missionNo==6)
                 destination.transform.position = new Vector3(8f, 0.8f, 0f);
 
-            else if(cityMissionNo==7)
+            else if(missionNo==7)
                 destination.transform.position = new Vector3(1f, 0.8f, 7.5f);
 
-            else if(cityMissionNo==8)
+            else if(missionNo==8)
                 destination.transform.position = new Vector3(8f, 0.8f, 0f);
 
-            else if(cityMissionNo==9)
+            else if(missionNo==9)
                 destination.transform.position = new Vector3(1f, 0.8f, 7.5f);
 
-            else if(cityMissionNo==10)
+            else if(missionNo==10)
                 destination.transform.position = new Vector3(-3.5f, 0.8f, 2f);
         }
 	}
@@ -270,25 +270,25 @@ public class trainPath : MonoBehaviour
                     
                     // Mission N needs at least N stars. For example, mission 3 with 2 stars gives
                     // 2 instead of 1.
-                    if (cityMissionNo == 1) {
+                    if (missionNo == 1) {
                         if (starPoint<1) missionComplete = 2;
-                    } else if (cityMissionNo == 2) {
+                    } else if (missionNo == 2) {
                         if (starPoint < 2) missionComplete = 2;
-                    } else if (cityMissionNo == 3) {
+                    } else if (missionNo == 3) {
                         if (starPoint < 3) missionComplete = 2;
-                    } else if (cityMissionNo == 4) {
+                    } else if (missionNo == 4) {
                         if (starPoint < 4) missionComplete = 2;
-                    } else if (cityMissionNo == 5) {
+                    } else if (missionNo == 5) {
                         if (starPoint < 5) missionComplete = 2;
-                    } else if (cityMissionNo == 6) {
+                    } else if (missionNo == 6) {
                         if (starPoint < 6) missionComplete = 2;
-                    } else if (cityMissionNo == 7) {
+                    } else if (missionNo == 7) {
                         if (starPoint < 7) missionComplete = 2;
-                    } else if (cityMissionNo == 8) {
+                    } else if (missionNo == 8) {
                         if (starPoint < 8) missionComplete = 2;
-                    } else if (cityMissionNo == 9) {
+                    } else if (missionNo == 9) {
                         if (starPoint < 9) missionComplete = 2;
-                    } else if (cityMissionNo == 10) {
+                    } else if (missionNo == 10) {
                         if (starPoint < 10) missionComplete = 2;
                     }
                 }
@@ -324,25 +324,25 @@ public class trainPath : MonoBehaviour
                     
                     // Mission N needs at least N stars. For example, mission 4 ends with 3 stars
                     // as 4, and with 4 stars as 3.
-                    if (cityMissionNo == 1) {
+                    if (missionNo == 1) {
                         if (starPoint < 1) missionComplete = 4;
-                    } else if (cityMissionNo == 2) {
+                    } else if (missionNo == 2) {
                         if (starPoint < 2) missionComplete = 4;
-                    } else if (cityMissionNo == 3) {
+                    } else if (missionNo == 3) {
                         if (starPoint < 3) missionComplete = 4;
-                    } else if (cityMissionNo == 4) {
+                    } else if (missionNo == 4) {
                         if (starPoint < 4) missionComplete = 4;
-                    } else if (cityMissionNo == 5) {
+                    } else if (missionNo == 5) {
                         if (starPoint < 5) missionComplete = 4;
-                    } else if (cityMissionNo == 6) {
+                    } else if (missionNo == 6) {
                         if (starPoint < 6) missionComplete = 4;
-                    } else if (cityMissionNo == 7) {
+                    } else if (missionNo == 7) {
                         if (starPoint < 7) missionComplete = 4;
-                    } else if (cityMissionNo == 8) {
+                    } else if (missionNo == 8) {
                         if (starPoint < 8) missionComplete = 4;
-                    } else if (cityMissionNo == 9) {
+                    } else if (missionNo == 9) {
                         if (starPoint < 9) missionComplete = 4;
-                    } else if (cityMissionNo == 10) {
+                    } else if (missionNo == 10) {
                         if (starPoint < 10) missionComplete = 4;
                     }
                 }
@@ -535,7 +535,7 @@ public class trainPath : MonoBehaviour
                     SoundController.instance.PlayBGSound();
                 }
 
-            	GUI.Window(0, new Rect(scx*0.05f, scy*0.18f, scx*0.9f, scy*0.7f), CompleteWindow, "Mission [" +cityMissionNo+ "] "+txx);
+            	GUI.Window(0, new Rect(scx*0.05f, scy*0.18f, scx*0.9f, scy*0.7f), CompleteWindow, "Mission [" +missionNo+ "] "+txx);
 			}
 
             //Sound
@@ -610,15 +610,15 @@ public class trainPath : MonoBehaviour
 				// The next mission is unlocked only if it goes past the stored maximum, so
 				// replaying an earlier mission never lowers progress. The level is loaded after
 				// the saves so they are written first.
-				cityMissionNo = cityMissionNo+1;
+				missionNo = missionNo+1;
                 if (lvl_name == 0)
                 {
-                    if (cityMissionNo > cityMissionUnlocked) PlayerPrefs.SetInt("city_miss", cityMissionNo);
+                    if (missionNo > missionUnlocked) PlayerPrefs.SetInt("city_miss", missionNo);
 
                     Application.LoadLevel("city_levels");
                 } else if (lvl_name == 1)
                 {
-                    if (cityMissionNo > cityMissionUnlocked) PlayerPrefs.SetInt("zoo_miss", cityMissionNo);
+                    if (missionNo > missionUnlocked) PlayerPrefs.SetInt("zoo_miss", missionNo);
                     
                     Application.LoadLevel("zoo_levels");
                 }
@@ -630,26 +630,26 @@ public class trainPath : MonoBehaviour
 			
 		}
 		else if(missionComplete==2) {
-            if (cityMissionNo == 1) {
-                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to "+msn_trgt[cityMissionNo]+".\nX- Collect minimum [1] Star.");
-            } else if (cityMissionNo == 2) {
-                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to "+msn_trgt[cityMissionNo]+".\nX- Collect minimum [2] Stars.");
-            } else if (cityMissionNo == 3) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to "+msn_trgt[cityMissionNo]+".\nX- Collect minimum [3] Stars.");
-            } else if (cityMissionNo == 4) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to "+msn_trgt[cityMissionNo]+".\nX- Collect minimum [4] Stars.");
-            } else if (cityMissionNo == 5) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [5] Stars.");
-            } else if (cityMissionNo == 6) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [6] Stars.");
-            } else if (cityMissionNo == 7) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [7] Stars.");
-            } else if (cityMissionNo == 8) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [8] Stars.");
-            } else if (cityMissionNo == 9) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [9] Stars.");
-            } else if (cityMissionNo == 10) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [10] Stars.");
+            if (missionNo == 1) {
+                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to "+msn_trgt[missionNo]+".\nX- Collect minimum [1] Star.");
+            } else if (missionNo == 2) {
+                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to "+msn_trgt[missionNo]+".\nX- Collect minimum [2] Stars.");
+            } else if (missionNo == 3) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to "+msn_trgt[missionNo]+".\nX- Collect minimum [3] Stars.");
+            } else if (missionNo == 4) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to "+msn_trgt[missionNo]+".\nX- Collect minimum [4] Stars.");
+            } else if (missionNo == 5) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [5] Stars.");
+            } else if (missionNo == 6) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [6] Stars.");
+            } else if (missionNo == 7) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [7] Stars.");
+            } else if (missionNo == 8) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [8] Stars.");
+            } else if (missionNo == 9) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [9] Stars.");
+            } else if (missionNo == 10) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "✓- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [10] Stars.");
             }
 			
 			if(GUI.Button(new Rect(scx*0.25f, scy*0.55f, scx*0.4f, scy*0.12f), "TRY AGAIN"))
@@ -663,26 +663,26 @@ public class trainPath : MonoBehaviour
 			}
 		}
 		else if(missionComplete==3) {
-            if (cityMissionNo == 1) {
-                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[cityMissionNo]+".\n✓- Collect minimum [1] Star.");
-            } else if (cityMissionNo == 2) {
-                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[cityMissionNo]+".\n✓- Collect minimum [2] Stars.");
-            } else if (cityMissionNo == 3) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[cityMissionNo]+".\n✓- Collect minimum [3] Stars.");
-            } else if (cityMissionNo == 4) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[cityMissionNo]+".\n✓- Collect minimum [4] Stars.");
-            } else if (cityMissionNo == 5) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\n✓- Collect minimum [5] Stars.");
-            } else if (cityMissionNo == 6) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\n✓- Collect minimum [6] Stars.");
-            } else if (cityMissionNo == 7) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\n✓- Collect minimum [7] Stars.");
-            } else if (cityMissionNo == 8) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\n✓- Collect minimum [8] Stars.");
-            } else if (cityMissionNo == 9) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\n✓- Collect minimum [9] Stars.");
-            } else if (cityMissionNo == 10) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\n✓- Collect minimum [10] Stars.");
+            if (missionNo == 1) {
+                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[missionNo]+".\n✓- Collect minimum [1] Star.");
+            } else if (missionNo == 2) {
+                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[missionNo]+".\n✓- Collect minimum [2] Stars.");
+            } else if (missionNo == 3) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[missionNo]+".\n✓- Collect minimum [3] Stars.");
+            } else if (missionNo == 4) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[missionNo]+".\n✓- Collect minimum [4] Stars.");
+            } else if (missionNo == 5) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\n✓- Collect minimum [5] Stars.");
+            } else if (missionNo == 6) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\n✓- Collect minimum [6] Stars.");
+            } else if (missionNo == 7) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\n✓- Collect minimum [7] Stars.");
+            } else if (missionNo == 8) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\n✓- Collect minimum [8] Stars.");
+            } else if (missionNo == 9) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\n✓- Collect minimum [9] Stars.");
+            } else if (missionNo == 10) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\n✓- Collect minimum [10] Stars.");
             }
 			
 			if(GUI.Button(new Rect(scx*0.25f, scy*0.55f, scx*0.4f, scy*0.12f), "TRY AGAIN"))
@@ -696,26 +696,26 @@ public class trainPath : MonoBehaviour
 			}
 		}
 		else if(missionComplete==4) {
-            if (cityMissionNo == 1) {
-                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[cityMissionNo]+".\nX- Collect minimum [1] Star.");
-            } else if (cityMissionNo == 2) {
-                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[cityMissionNo]+".\nX- Collect minimum [2] Stars.");
-            } else if (cityMissionNo == 3) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[cityMissionNo]+".\nX- Collect minimum [3] Stars.");
-            } else if (cityMissionNo == 4) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[cityMissionNo]+".\nX- Collect minimum [4] Stars.");
-            } else if (cityMissionNo == 5) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [5] Stars.");
-            } else if (cityMissionNo == 6) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [6] Stars.");
-            } else if (cityMissionNo == 7) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [7] Stars.");
-            } else if (cityMissionNo == 8) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [8] Stars.");
-            } else if (cityMissionNo == 9) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [9] Stars.");
-            } else if (cityMissionNo == 10) {
-                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[cityMissionNo] + ".\nX- Collect minimum [10] Stars.");
+            if (missionNo == 1) {
+                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[missionNo]+".\nX- Collect minimum [1] Star.");
+            } else if (missionNo == 2) {
+                    GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[missionNo]+".\nX- Collect minimum [2] Stars.");
+            } else if (missionNo == 3) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[missionNo]+".\nX- Collect minimum [3] Stars.");
+            } else if (missionNo == 4) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to "+msn_trgt[missionNo]+".\nX- Collect minimum [4] Stars.");
+            } else if (missionNo == 5) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [5] Stars.");
+            } else if (missionNo == 6) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [6] Stars.");
+            } else if (missionNo == 7) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [7] Stars.");
+            } else if (missionNo == 8) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [8] Stars.");
+            } else if (missionNo == 9) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [9] Stars.");
+            } else if (missionNo == 10) {
+                GUI.Box(new Rect(scx * 0.05f, scy * 0.15f, scx * 0.8f, scy * 0.3f), "X- Go to " + msn_trgt[missionNo] + ".\nX- Collect minimum [10] Stars.");
             }
 			
 			if(GUI.Button(new Rect(scx*0.25f, scy*0.55f, scx*0.4f, scy*0.12f), "TRY AGAIN"))
